@@ -50,6 +50,7 @@ public class GameMgr : MonoBehaviour {
 		if(fireTime>coolTime){
 			fireTime=coolTime;
 		}
+		MouseInput();
 		foreach (Touch touch in Input.touches) {
 			TouchInput(touch);
 		}

@@ -12,6 +12,7 @@ public class GunObject : MonoBehaviour {
 		
 		// Update is called once per frame
 		void Update () {
+				MouseInput();
 				foreach (Touch touch in Input.touches) {
 						TouchInput(touch);
 				}
