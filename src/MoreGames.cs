@@ -14,9 +14,12 @@ public class MoreGames : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// This opens the Android link on every platform, in the external browser.
+	/// This opens the iOS link on an iPhone and the Android link elsewhere, in the external browser.
 	/// </summary>
 	public void getMoreGames () {
-		loadAndroidGames();
+		if(Application.platform==RuntimePlatform.IPhonePlayer)
+			loadiOSGames();
+		else
+			loadAndroidGames();
 	}
 }
