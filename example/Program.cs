@@ -12,14 +12,12 @@ class Program {
 
 	static T Add<T> (string name) where T : Component, new() => At(name).AddComponent<T>();
 
-	static UIPanel Panel (string name) => Add<TweenPosition>(name).gameObject.AddComponent<UIPanel>();
-
 	static void Main (string[] args) {
 		GameObject bullet=Add<BulletObject>("bullet").gameObject, shell=Add<Rigidbody>("shell").gameObject;
 		bullet.tag="bullet";
 		ParticleSystem sparks=Add<ParticleSystem>("sparks");
 		sparks.gameObject.AddComponent<featherScript>();
-		// Prefabs are kept out of the live scene.
+		// Prefabs stay out of the scene.
 		GameObject.scene.Clear();
 		Enum.TryParse(args.FirstOrDefault(),out Application.platform);
 		Camera.main=Add<Camera>("camera");
@@ -33,8 +31,8 @@ class Program {
 		UISlider bar=Add<UISlider>("timeprogress");
 		bar.value=1;
 		mgr.timeprogress=bar.gameObject;
-		mgr.menupanel=Panel("menupanel");
-		mgr.gameoverpanel=Panel("gameoverpanel");
+		mgr.menupanel=Add<TweenPosition>("menupanel").gameObject.AddComponent<UIPanel>();
+		mgr.gameoverpanel=Add<TweenPosition>("gameoverpanel").gameObject.AddComponent<UIPanel>();
 		mgr.shotSound=new AudioClip{name="shot"};
 		mgr.flash=Add<ParticleSystem>("flash").gameObject;
 		mgr.bulletstart=At("bulletstart",-5,-3);
@@ -44,13 +42,14 @@ class Program {
 		gun.transform.forward=new(1,0,0);
 		gun.point=At("point",-7,-3);
 		for(int i=1;i<=2;i++){
-			TinObject tin=Add<TinObject>("can"+i);
-			tin.gameObject.tag="tin";
+			GameObject can=At("can"+i);
+			can.tag="tin";
+			TinObject tin=can.AddComponent<TinObject>();
 			tin.texture=[new(){name="intact"},new(){name="dented"}];
 			tin.sparkPS=sparks;
-			tin.gameObject.AddComponent<Renderer>();
-			tin.gameObject.AddComponent<Rigidbody>();
-			if(i==1) tin.gameObject.AddComponent<AudioSource>();
+			can.AddComponent<Renderer>();
+			can.AddComponent<Rigidbody>();
+			if(i==1) can.AddComponent<AudioSource>();
 		}
 		At("bottom").tag="bottom";
 		HomeButtonEvents home=Add<HomeButtonEvents>("home");

@@ -82,7 +82,7 @@ public class MonoBehaviour : Component {
 }
 
 public class Transform : Component {
-	// Keeps only the way it faces, and turns about z alone.
+	// Keeps the way it faces; turns about z alone.
 	public Vector3 position, forward=new(0,0,1);
 	public void LookAt (Vector3 target) => forward=(target-position)*(1/(target-position).magnitude);
 	public void RotateAround (Vector3 point, Vector3 axis, float angle) {
