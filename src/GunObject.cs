@@ -28,7 +28,7 @@ public class GunObject : MonoBehaviour {
 						mousevec=new Vector3(Input.mousePosition.x/Screen.width,Input.mousePosition.y/Screen.height,1);
 						// Pixel position is normalized to 0..1 viewport space, one unit in front
 						// of the camera.
-						worldvec=Camera.main.ViewportToWorldPoint(new Vector3(mousevec.x,mousevec.y,1));
+						worldvec=Camera.main.ViewportToWorldPoint(mousevec);
 						// Keeping the gun's own z stops LookAt from tilting it out of its plane.
 						worldvec.z=transform.position.z;
 						q.SetLookRotation(point.transform.position,worldvec);
@@ -40,7 +40,7 @@ public class GunObject : MonoBehaviour {
 				// Every touch phase aims, so dragging on the left half keeps tracking.
 				if(t.position.x<Screen.width*0.5f){
 						mousevec=new Vector3(t.position.x/Screen.width,t.position.y/Screen.height,1);
-						worldvec=Camera.main.ViewportToWorldPoint(new Vector3(mousevec.x,mousevec.y,1));
+						worldvec=Camera.main.ViewportToWorldPoint(mousevec);
 						worldvec.z=transform.position.z;
 						q.SetLookRotation(point.transform.position,worldvec);
 						transform.LookAt(worldvec);
